@@ -565,11 +565,12 @@ namespace UserCmdTester
                     fReceivebuff = new byte[256];
 
                     // Read Data
-                    if (ns.Read(fReceivebuff, 0, fReceivebuff.Length) > 0)
+                    int iReadLen = ns.Read(fReceivebuff, 0, fReceivebuff.Length);
+                    if (iReadLen > 0)
                     {
 
                         // Receive form byte to str
-                        String fRecvStr = Encoding.ASCII.GetString(fReceivebuff);
+                        String fRecvStr = Encoding.ASCII.GetString(fReceivebuff, 0, iReadLen);
                         sRecvStr += fRecvStr;
                     }
                     else
@@ -615,7 +616,7 @@ namespace UserCmdTester
                     // Get Char String next
                     if ((iIndex + 1) < sRecvStr.Length)
                     {
-                        string fStrwk3 = sRecvStr.Substring(iIndex + 1, (fStrwk2.Length) - (iIndex + 1));
+                        string fStrwk3 = sRecvStr.Substring(iIndex + 1);
                         sRecvStr = fStrwk3;
                     }
                     else

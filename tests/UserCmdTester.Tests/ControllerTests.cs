@@ -1,0 +1,122 @@
+namespace UserCmdTester.Tests
+{
+    using System;
+    using System.IO;
+    using System.Windows.Forms;
+    using ControllerStandIn;
+    using Xunit;
+
+    /// <summary>
+    /// FormMain against the controller stand-in on a free loopback port.
+    /// </summary>
+    [Collection("form")]
+    public class ControllerTests : IDisposable
+    {
+        private static readonly string[] File =
+        {
+            "MD<02+2,1=MD>", "MD6<02>", "PC<02+2,3=PC>", "PC005<02>", "FA<02+5,8=FA>",
+            "TX<02>", "RM<02+3,4=RM1>", "RX<02>", "PC<02>", "MD<02>", "15,30,0"
+        };
+
+        private readonly StringWriter seen = new StringWriter();
+        private readonly FormDriver d = new FormDriver();
+        private StandIn standIn;
+
+        private void Connect(string version = "330")
+        {
+            standIn = new StandIn(0, version, seen);
+            standIn.Start();
+            d.Get<TextBox>("textBoxIP").Text = "127.0.0.1";
+            d.Get<TextBox>("textBoxPORT").Text = standIn.Port.ToString();
+            d.Click("buttonLanConnect_Click");
+            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+        }
+
+        private void Run(string handler, int maxTicks = 500)
+        {
+            d.Click(handler);
+            d.TickUntil(() => d.Get<int>("iInitStatus") == 0, maxTicks);
+        }
+
+        public void Dispose()
+        {
+            d.Dispose();
+            if (standIn != null)
+            {
+                standIn.Stop();
+            }
+        }
+
+        [Theory]
+        [InlineData("330", "Unit接続完了", true)]
+        [InlineData("300", "Unitは非対象Verかﾕｰｻﾞｰｺﾏﾝﾄﾞ設定の状態にありません", false)]
+        public void ConnectChecksTheVersion(string version, string message, bool accepted)
+        {
+            Connect(version);
+            Assert.Equal(message, d.Text("labelMsg"));
+            Assert.Equal(accepted, d.Get<bool>("bConnectV3afterOK"));
+            Assert.Contains("#VER -> @VER" + version, seen.ToString());
+        }
+
+        [Fact]
+        public void SecondPressDisconnects()
+        {
+            Connect();
+            d.Click("buttonLanConnect_Click");
+            Assert.Equal("切断しました", d.Text("labelMsg"));
+            Assert.Equal(0, d.Get<int>("iIsConnect"));
+        }
+
+        [Fact]
+        public void SelectedRowPutsTheValueInItsField()
+        {
+            d.Load(File);
+            Connect();
+            d.Get<ListBox>("listBoxCmdMacro").SelectedIndex = 2;
+            Run("button1_Click");
+            Assert.Equal("050", d.Text("textBoxPower"));
+            Assert.Equal("完了 > PC<02+2,3=PC>", d.Text("labelMsg"));
+        }
+
+        [Fact]
+        public void ContinuousRunRestoresPowerAndMode()
+        {
+            d.Load(File);
+            Connect();
+            Run("button2_Click");
+            Assert.Equal("2", d.Text("textBoxMode"));
+            Assert.Equal("050", d.Text("textBoxPower"));
+            Assert.Equal("14074000", d.Text("textBoxFrequency"));
+            Assert.Equal("0105", d.Text("textBoxSwr"));
+            Assert.Contains("PC050 -> (no answer)", seen.ToString());
+            Assert.Contains("MD2 -> (no answer)", seen.ToString());
+        }
+
+        [Fact]
+        public void WriteSendsElevenLinesAndEnds()
+        {
+            d.Load(File);
+            Connect();
+            Run("button4_Click", 1500);
+            Assert.Equal("書込完了", d.Text("labelMsg"));
+            Assert.Contains("#M0MD<02+2,1=MD> -> @M0MD<02+2,1=MD>", seen.ToString());
+            Assert.Contains("#MP15,30,0 -> @MP15,30,0", seen.ToString());
+        }
+
+        [Fact]
+        public void TwoRepliesInOneReadBothArrive()
+        {
+            Connect();
+            d.Call("CmdSend", "MD");
+            d.Call("CmdSend", "PC");
+            while (d.Get<System.Net.Sockets.TcpClient>("tcp").Available < "MD2\rPC050\r".Length)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+            string[] ring = d.Get<string[]>("sRecvCmdRes");
+            int next = d.Get<int>("iRecvEnq");
+            d.TickUntil(() => ring[(next + 1) % ring.Length] != null, 10);
+            Assert.Equal(new[] { "MD2", "PC050" }, new[] { ring[next], ring[(next + 1) % ring.Length] });
+        }
+    }
+}
