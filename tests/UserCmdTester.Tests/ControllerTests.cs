@@ -12,7 +12,7 @@ namespace UserCmdTester.Tests
     [Collection("form")]
     public class ControllerTests : IDisposable
     {
-        private static readonly string[] File =
+        private static readonly string[] CommandFile =
         {
             "MD<02+2,1=MD>", "MD6<02>", "PC<02+2,3=PC>", "PC005<02>", "FA<02+5,8=FA>",
             "TX<02>", "RM<02+3,4=RM1>", "RX<02>", "PC<02>", "MD<02>", "15,30,0"
@@ -70,7 +70,7 @@ namespace UserCmdTester.Tests
         [Fact]
         public void SelectedRowPutsTheValueInItsField()
         {
-            d.Load(File);
+            d.Load(CommandFile);
             Connect();
             d.Get<ListBox>("listBoxCmdMacro").SelectedIndex = 2;
             Run("button1_Click");
@@ -81,7 +81,7 @@ namespace UserCmdTester.Tests
         [Fact]
         public void ContinuousRunRestoresPowerAndMode()
         {
-            d.Load(File);
+            d.Load(CommandFile);
             Connect();
             Run("button2_Click");
             Assert.Equal("2", d.Text("textBoxMode"));
@@ -95,7 +95,7 @@ namespace UserCmdTester.Tests
         [Fact]
         public void WriteSendsElevenLinesAndEnds()
         {
-            d.Load(File);
+            d.Load(CommandFile);
             Connect();
             Run("button4_Click", 1500);
             Assert.Equal("書込完了", d.Text("labelMsg"));
@@ -109,7 +109,7 @@ namespace UserCmdTester.Tests
             Connect();
             d.Call("CmdSend", "MD");
             d.Call("CmdSend", "PC");
-            while (d.Get<System.Net.Sockets.TcpClient>("tcp").Available < "MD2\rPC050\r".Length)
+            for (int i = 0; i < 100 && d.Get<System.Net.Sockets.TcpClient>("tcp").Available < "MD2\rPC050\r".Length; i++)
             {
                 System.Threading.Thread.Sleep(10);
             }
