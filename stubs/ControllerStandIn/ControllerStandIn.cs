@@ -65,34 +65,46 @@ namespace ControllerStandIn
                 {
                     using (client = listener.AcceptTcpClient())
                     {
-                        NetworkStream stream = client.GetStream();
-                        StringBuilder line = new StringBuilder();
-                        int b;
-                        while ((b = stream.ReadByte()) >= 0)
+                        try
                         {
-                            if (b != '\r')
-                            {
-                                line.Append((char)b);
-                                continue;
-                            }
-                            string answer = Answer(line.ToString());
-                            if (line.ToString() != "#DM")
-                            {
-                                log.WriteLine(line + " -> " + (answer ?? "(no answer)"));
-                            }
-                            if (answer != null)
-                            {
-                                byte[] bytes = Encoding.ASCII.GetBytes(answer + "\r");
-                                stream.Write(bytes, 0, bytes.Length);
-                            }
-                            line.Clear();
+                            ServeConnection(client.GetStream());
+                        }
+                        catch (IOException)
+                        {
+                            // The connection was reset; wait for the next one.
                         }
                     }
                 }
             }
-            catch (Exception e) when (e is SocketException || e is IOException || e is ObjectDisposedException)
+            catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
             {
-                // Stopped, or the far end went away while the listener closed.
+                // Stopped.
+            }
+        }
+
+        private void ServeConnection(NetworkStream stream)
+        {
+            StringBuilder line = new StringBuilder();
+            int b;
+            while ((b = stream.ReadByte()) >= 0)
+            {
+                if (b != '\r')
+                {
+                    line.Append((char)b);
+                    continue;
+                }
+                string text = line.ToString();
+                string answer = Answer(text);
+                if (text != "#DM")
+                {
+                    log.WriteLine(text + " -> " + (answer ?? "(no answer)"));
+                }
+                if (answer != null)
+                {
+                    byte[] bytes = Encoding.ASCII.GetBytes(answer + "\r");
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+                line.Clear();
             }
         }
 
