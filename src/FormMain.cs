@@ -303,6 +303,13 @@ namespace UserCmdTester
 
             // 変数初期化
             iInitStatus = 0;
+            // An abandoned run or write frees its buttons, as its end would, and clears the end
+            // row, so the next press of 連続実行 or Controller書込 starts instead of stopping.
+            iRunEndNo = -1;
+            button1.Enabled = bMacroDataOk;
+            button2.Enabled = bMacroDataOk;
+            button4.Enabled = bMacroDataOk;
+            button3.Enabled = true;
 
             // 接続処理抑止解除
             buttonLanConnect.Enabled = true;

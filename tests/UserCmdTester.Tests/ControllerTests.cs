@@ -34,7 +34,8 @@ namespace UserCmdTester.Tests
 
         private void Run(string handler, int maxTicks = 500)
         {
-            d.Click(handler);
+            // A message box, shown when a run is refused, is closed rather than left waiting.
+            d.ClickAnswering(handler);
             d.TickUntil(() => d.Get<int>("iInitStatus") == 0, maxTicks);
         }
 
@@ -101,6 +102,26 @@ namespace UserCmdTester.Tests
             Assert.Equal("書込完了", d.Text("labelMsg"));
             Assert.Contains("#M0MD<02+2,1=MD> -> @M0MD<02+2,1=MD>", seen.ToString());
             Assert.Contains("#MP15,30,0 -> @MP15,30,0", seen.ToString());
+        }
+
+        [Theory]
+        [InlineData("button1_Click")]
+        [InlineData("button2_Click")]
+        [InlineData("button4_Click")]
+        public void DisconnectDuringARunFreesTheButtons(string handler)
+        {
+            d.Load(CommandFile);
+            Connect();
+            d.Get<ListBox>("listBoxCmdMacro").SelectedIndex = 0;
+            d.ClickAnswering(handler);
+            d.TickUntil(() => d.Get<int>("iInitStatus") == 3 || d.Get<int>("iInitStatus") == 13);
+            d.Click("buttonLanConnect_Click");
+            Assert.All(new[] { "button1", "button2", "button3", "button4" }, b => Assert.True(d.Get<Button>(b).Enabled, b));
+
+            d.Click("buttonLanConnect_Click");
+            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+            Run("button2_Click");
+            Assert.Equal("完了 > MD<02>", d.Text("labelMsg"));
         }
 
         [Fact]
