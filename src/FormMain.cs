@@ -997,7 +997,7 @@ namespace UserCmdTester
                             labelDebug.Text = sRecvCmdRes[iRecvDeq];
 
                             // 応答先頭文字列
-                            if (sRecvCmdRes[iRecvDeq].Substring(0, 4) != "@VER")
+                            if (sRecvCmdRes[iRecvDeq].StartsWith("@VER", StringComparison.Ordinal) == false)
                             {
                                 iInitStatus = 27;
                             }

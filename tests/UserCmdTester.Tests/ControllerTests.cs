@@ -2,6 +2,8 @@ namespace UserCmdTester.Tests
 {
     using System;
     using System.IO;
+    using System.Net;
+    using System.Net.Sockets;
     using System.Windows.Forms;
     using ControllerStandIn;
     using Xunit;
@@ -57,6 +59,21 @@ namespace UserCmdTester.Tests
             Assert.Equal(message, d.Text("labelMsg"));
             Assert.Equal(accepted, d.Get<bool>("bConnectV3afterOK"));
             Assert.Contains("#VER -> @VER" + version, seen.ToString());
+        }
+
+        [Fact]
+        public void ShortVersionReplyIsRefused()
+        {
+            // A controller that answers "?" to everything, "#VER" included
+            TcpListener controller = new TcpListener(IPAddress.Loopback, 0);
+            controller.Start();
+            controller.BeginAcceptTcpClient(r => controller.EndAcceptTcpClient(r).GetStream().Write(new[] { (byte)'?', (byte)'\r' }, 0, 2), null);
+            d.Get<TextBox>("textBoxIP").Text = "127.0.0.1";
+            d.Get<TextBox>("textBoxPORT").Text = ((IPEndPoint)controller.LocalEndpoint).Port.ToString();
+            d.Click("buttonLanConnect_Click");
+            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+            controller.Stop();
+            Assert.Equal("Unitは非対象Verかﾕｰｻﾞｰｺﾏﾝﾄﾞ設定の状態にありません", d.Text("labelMsg"));
         }
 
         [Fact]
