@@ -7,6 +7,7 @@ namespace UserCmdTester
     using System.Windows.Forms;
     using System.Collections.Generic;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.IO;
     using System.Drawing;
 
@@ -480,6 +481,12 @@ namespace UserCmdTester
                 int iDataOne;
                 int bChkSm;
                 int iLen = cmd.Length;
+                // Only pairs of hex digits pack into bytes. Other text, such as an odd-length
+                // power or mode that rows 8 and 9 append, is not sent.
+                if (Regex.IsMatch(cmd, "^([0-9A-Fa-f]{2})*$") == false)
+                {
+                    return;
+                }
                 // The frame is four header bytes, one byte per two hex characters, then the
                 // trailer. For example, "0102" gives 4/2 + 5 = 7 bytes: FE FE 24 E0 01 02 FD.
                 Array.Resize(ref SendCom, (iLen / 2) + 5);
@@ -494,8 +501,7 @@ namespace UserCmdTester
                 for (int i = 0; i < iLen; i++)
                 {
                     // Character i goes to byte 4 + i/2. The even character becomes the high nibble
-                    // and the odd one is added as the low nibble. Each character must be a hex
-                    // digit, or Convert.ToByte throws.
+                    // and the odd one is added as the low nibble.
                     bChkSm = (i / 2) + 4;
                     str1 = cmd.Substring(i, 1);
                     if ((i % 2) == 0)
