@@ -578,7 +578,14 @@ namespace UserCmdTester
                     fReceivebuff = new byte[256];
 
                     // Read Data
-                    int iReadLen = ns.Read(fReceivebuff, 0, fReceivebuff.Length);
+                    int iReadLen = 0;
+                    try
+                    {
+                        iReadLen = ns.Read(fReceivebuff, 0, fReceivebuff.Length);
+                    }
+                    catch
+                    {
+                    }
                     if (iReadLen > 0)
                     {
 
@@ -588,7 +595,8 @@ namespace UserCmdTester
                     }
                     else
                     {
-                        // A Read returning 0 means the far end closed the connection.
+                        // A Read returning 0 means the far end closed the connection; one that
+                        // failed, that it reset it.
                         sRecvStr = "";
                         sRecvRes = "";
                         ns.Close();
