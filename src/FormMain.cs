@@ -1193,7 +1193,8 @@ namespace UserCmdTester
             }
             catch
             {
-
+                // The frame that failed is dropped, so the next one starts at the buffer's head.
+                iRecvPointer = 0;
             }
         }
 
