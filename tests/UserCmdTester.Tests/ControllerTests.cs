@@ -28,8 +28,13 @@ namespace UserCmdTester.Tests
         {
             standIn = new StandIn(0, version, seen);
             standIn.Start();
+            ConnectTo(standIn.Port);
+        }
+
+        private void ConnectTo(int port)
+        {
             d.Get<TextBox>("textBoxIP").Text = "127.0.0.1";
-            d.Get<TextBox>("textBoxPORT").Text = standIn.Port.ToString();
+            d.Get<TextBox>("textBoxPORT").Text = port.ToString();
             d.Click("buttonLanConnect_Click");
             d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
         }
@@ -68,10 +73,7 @@ namespace UserCmdTester.Tests
             TcpListener controller = new TcpListener(IPAddress.Loopback, 0);
             controller.Start();
             controller.BeginAcceptTcpClient(r => controller.EndAcceptTcpClient(r).GetStream().Write(new[] { (byte)'?', (byte)'\r' }, 0, 2), null);
-            d.Get<TextBox>("textBoxIP").Text = "127.0.0.1";
-            d.Get<TextBox>("textBoxPORT").Text = ((IPEndPoint)controller.LocalEndpoint).Port.ToString();
-            d.Click("buttonLanConnect_Click");
-            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+            ConnectTo(((IPEndPoint)controller.LocalEndpoint).Port);
             controller.Stop();
             Assert.Equal("Unitは非対象Verかﾕｰｻﾞｰｺﾏﾝﾄﾞ設定の状態にありません", d.Text("labelMsg"));
         }
