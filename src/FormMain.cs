@@ -221,7 +221,7 @@ namespace UserCmdTester
         /// </summary>
         private void buttonLanConnect_Click(object sender, EventArgs e)
         {
-            bool bOKes = true;
+            bool bInputOk = true;
             if (iIsConnect == 0)
             {
                 if (textBoxIP.Text != "" && textBoxPORT.Text != "")
@@ -229,15 +229,15 @@ namespace UserCmdTester
                     IPAddress ipTest = new IPAddress(0);
                     if (IPAddress.TryParse(textBoxIP.Text, out ipTest) == false)
                     {
-                        bOKes = false;
+                        bInputOk = false;
                     }
                     int iPortTest = 0;
                     if (int.TryParse(textBoxPORT.Text, out iPortTest) == false ||
                         (iPortTest < 0 || iPortTest > 65535))
                     {
-                        bOKes = false;
+                        bInputOk = false;
                     }
-                    if (bOKes)
+                    if (bInputOk)
                     {
                         try
                         {
@@ -479,7 +479,7 @@ namespace UserCmdTester
                 byte[] SendCom = new byte[10];
                 string str1;
                 int iDataOne;
-                int bChkSm;
+                int iBytePos;
                 int iLen = cmd.Length;
                 // Only pairs of hex digits pack into bytes. Other text, such as an odd-length
                 // power or mode that rows 8 and 9 append, is not sent.
@@ -497,31 +497,31 @@ namespace UserCmdTester
                 // Address
                 SendCom[2] = 0x24;
                 SendCom[3] = 0xE0;
-                bChkSm = 0;
+                iBytePos = 0;
                 for (int i = 0; i < iLen; i++)
                 {
                     // Character i goes to byte 4 + i/2. The even character becomes the high nibble
                     // and the odd one is added as the low nibble.
-                    bChkSm = (i / 2) + 4;
+                    iBytePos = (i / 2) + 4;
                     str1 = cmd.Substring(i, 1);
                     if ((i % 2) == 0)
                     {
                         // 上位バイト
                         iDataOne = Convert.ToByte(str1, 16);
-                        SendCom[bChkSm] = (byte)(iDataOne * 16);
+                        SendCom[iBytePos] = (byte)(iDataOne * 16);
                     }
                     else
                     {
                         // 下位バイト
-                        SendCom[bChkSm] = (byte)((int)SendCom[bChkSm] + Convert.ToByte(str1, 16));
+                        SendCom[iBytePos] = (byte)((int)SendCom[iBytePos] + Convert.ToByte(str1, 16));
                     }
                 }
-                // bChkSm indexes the last data byte, so the trailer lands one past it in the last
+                // iBytePos indexes the last data byte, so the trailer lands one past it in the last
                 // slot. TextChecker rejects odd lengths for type 1 at load.
-                bChkSm++;
+                iBytePos++;
 
                 // TrailerSet
-                SendCom[bChkSm] = 0xFD;
+                SendCom[iBytePos] = 0xFD;
 
                 serialPort.Write(SendCom, 0, (iLen / 2) + 5);
             }
@@ -1374,7 +1374,7 @@ namespace UserCmdTester
                 this.Text = cFormTitle + " [" + ofd.FileName + "]";
 
 
-                string[] parment;
+                string[] paraValues;
 
                 // 初期化
                 for (int j = 0; j < 10; j++)
@@ -1398,22 +1398,22 @@ namespace UserCmdTester
                 listBoxCmdMacro.Items.Clear();
 
                 // Para Swr & Com Type
-                parment = strList[10].Split(',');
-                if (parment.Length != 3) { iParaNG++; }
+                paraValues = strList[10].Split(',');
+                if (paraValues.Length != 3) { iParaNG++; }
 
-                try { int.Parse(parment[0]); } catch { iParaNG++; }
+                try { int.Parse(paraValues[0]); } catch { iParaNG++; }
 
-                try { int.Parse(parment[1]); } catch { iParaNG++; }
+                try { int.Parse(paraValues[1]); } catch { iParaNG++; }
 
                 try
                 {
-                    int iTmp1 = int.Parse(parment[2]);
+                    int iParaType = int.Parse(paraValues[2]);
                     // The type must be 0, 1 or 2.
-                    if (iTmp1 > 2 || iTmp1 < 0) { iParaNG++; }
+                    if (iParaType > 2 || iParaType < 0) { iParaNG++; }
 
-                    if (parment[2] == "0") { iComType = 0; }
-                    if (parment[2] == "1") { iComType = 1; }
-                    if (parment[2] == "2") { iComType = 2; }
+                    if (paraValues[2] == "0") { iComType = 0; }
+                    if (paraValues[2] == "1") { iComType = 1; }
+                    if (paraValues[2] == "2") { iComType = 2; }
                 }
                 catch { iParaNG++; }
 
@@ -1449,8 +1449,8 @@ namespace UserCmdTester
 
 
                     labelMsg.Text = "ユーザーコマンド　読込完了";
-                    textBoxParaSwr1.Text = parment[0];
-                    textBoxParaSwr2.Text = parment[1];
+                    textBoxParaSwr1.Text = paraValues[0];
+                    textBoxParaSwr2.Text = paraValues[1];
                     if (iComType == 0) { textBoxTerminate.Text = "Yaesu"; }
                     if (iComType == 1) { textBoxTerminate.Text = "Icom"; }
                     if (iComType == 2) { textBoxTerminate.Text = "Kenwood"; }
