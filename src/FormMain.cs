@@ -226,7 +226,7 @@ namespace UserCmdTester
             {
                 if (textBoxIP.Text != "" && textBoxPORT.Text != "")
                 {
-                    IPAddress ipTest = new IPAddress(0);
+                    IPAddress ipTest;
                     if (IPAddress.TryParse(textBoxIP.Text, out ipTest) == false)
                     {
                         bInputOk = false;
@@ -435,7 +435,7 @@ namespace UserCmdTester
             {
                 // The two tests together admit states 1 to 10 only, so macro runs show the sent
                 // text and controller writes (11 to 19) do not.
-                if ((iInitStatus >= 1 && iInitStatus <= 19))
+                if (iInitStatus >= 1 && iInitStatus <= 19)
                 {
                     if (iInitStatus < 11 || iInitStatus > 19)
                     {
@@ -513,7 +513,7 @@ namespace UserCmdTester
                     else
                     {
                         // 下位バイト
-                        SendCom[iBytePos] = (byte)((int)SendCom[iBytePos] + Convert.ToByte(str1, 16));
+                        SendCom[iBytePos] = (byte)(SendCom[iBytePos] + Convert.ToByte(str1, 16));
                     }
                 }
                 // iBytePos indexes the last data byte, so the trailer lands one past it in the last
@@ -590,8 +590,7 @@ namespace UserCmdTester
                     {
 
                         // Receive form byte to str
-                        String fRecvStr = Encoding.ASCII.GetString(fReceivebuff, 0, iReadLen);
-                        sRecvStr += fRecvStr;
+                        sRecvStr += Encoding.ASCII.GetString(fReceivebuff, 0, iReadLen);
                     }
                     else
                     {
@@ -613,8 +612,7 @@ namespace UserCmdTester
                 int iIndex = sRecvStr.IndexOf("\r");
                 if (iIndex >= 0)
                 {
-                    string fStrwk2 = sRecvStr.Substring(0, iIndex + 1);
-                    sRecvRes = fStrwk2.Substring(0, fStrwk2.Length - 1);
+                    sRecvRes = sRecvStr.Substring(0, iIndex);
                     if (sRecvRes == "@DM")
                     {
                         sRecvRes = "";
@@ -637,8 +635,7 @@ namespace UserCmdTester
                     // Get Char String next
                     if ((iIndex + 1) < sRecvStr.Length)
                     {
-                        string fStrwk3 = sRecvStr.Substring(iIndex + 1);
-                        sRecvStr = fStrwk3;
+                        sRecvStr = sRecvStr.Substring(iIndex + 1);
                     }
                     else
                     {
@@ -1137,7 +1134,7 @@ namespace UserCmdTester
 
             // At most 21 bytes are taken per event. The rest arrives in later events and continues
             // the frame kept in readBuffer.
-            iRecvLen = serialPort.Read(res, 0, 21);
+            iRecvLen = serialPort.Read(res, 0, res.Length);
 
             try
             {
@@ -1147,7 +1144,7 @@ namespace UserCmdTester
                     {
                         // Every byte except the terminator is stored. For type 1, 0xFE restarts
                         // the frame, so the preamble bytes are never stored.
-                        if ((res[i] != 0xFD && iComType == 1) || (res[i] != (int)';' && iComType != 1))
+                        if ((res[i] != 0xFD && iComType == 1) || (res[i] != ';' && iComType != 1))
                         {
                             if ((iComType == 1) && (res[i] == 0xFE))
                             {
@@ -1161,7 +1158,7 @@ namespace UserCmdTester
                         }
                         // On the terminator, the stored bytes become one reply and the buffer
                         // restarts. The terminator is 0xFD for type 1 and ';' for the other types.
-                        if ((res[i] == 0xFD && iComType == 1) || (res[i] == (int)';' && iComType != 1))
+                        if ((res[i] == 0xFD && iComType == 1) || (res[i] == ';' && iComType != 1))
                         {
                             byte[] setBytes = new byte[iRecvPointer];
                             for (int j = 0; j < iRecvPointer; j++)
