@@ -1071,24 +1071,6 @@ namespace UserCmdTester
                         iInitStatus = 0;
                         break;
                     }
-                case 6:
-                    break;
-                case 7:
-                    break;
-                case 8:
-                    break;
-                case 10:
-                    break;
-                case 16:
-                    break;
-                case 20:
-                    break;
-                case 24:
-                    break;
-                case 25:
-                    break;
-                case 26:
-                    break;
                 default:
                     break;
             }
