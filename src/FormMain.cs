@@ -33,7 +33,7 @@ namespace UserCmdTester
         // TcpClient object's network stream
         private NetworkStream ns;
 
-        // Connect Error
+        // Connection: 0 none, 1 LAN, 2 COM
         private int iIsConnect;
 
         // Operation Status
