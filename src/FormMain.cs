@@ -64,7 +64,7 @@ namespace UserCmdTester
         // 27:Decision = NG ( Version unmatch )
         // 28:Response Time Out
         // 29:End
-        private int iInitStatus;
+        private int iOpStatus;
 
         // Receive Command Result Buffer
         private const int iRecvBufMax = 10;
@@ -262,7 +262,7 @@ namespace UserCmdTester
                                 labelMsg.Text = "WiFi 接続完了";
                                 // The version handshake starts on the next tick. Until state 23
                                 // sets bConnectV3afterOK, run and write refuse a LAN connection.
-                                iInitStatus = 21;
+                                iOpStatus = 21;
                             }
                         }
                         catch
@@ -303,7 +303,7 @@ namespace UserCmdTester
             iIsConnect = 0;
 
             // 変数初期化
-            iInitStatus = 0;
+            iOpStatus = 0;
             // An abandoned run or write frees its buttons, as its end would, and clears the end
             // row, so the next press of 連続実行 or Controller書込 starts instead of stopping.
             iRunEndNo = -1;
@@ -435,9 +435,9 @@ namespace UserCmdTester
             {
                 // The two tests together admit states 1 to 10 only, so macro runs show the sent
                 // text and controller writes (11 to 19) do not.
-                if (iInitStatus >= 1 && iInitStatus <= 19)
+                if (iOpStatus >= 1 && iOpStatus <= 19)
                 {
-                    if (iInitStatus < 11 || iInitStatus > 19)
+                    if (iOpStatus < 11 || iOpStatus > 19)
                     {
                         textBoxSendCmd.Text = cmd;
                     }
@@ -530,7 +530,7 @@ namespace UserCmdTester
 
         private void timer_Tick(object sender, System.EventArgs e)
         {
-            if (iInitStatus < 0)
+            if (iOpStatus < 0)
             {
                 return;
             }
@@ -646,7 +646,7 @@ namespace UserCmdTester
             }
 
             // Status execute
-            switch (iInitStatus)
+            switch (iOpStatus)
             {
                 case 0:
                     {
@@ -673,7 +673,7 @@ namespace UserCmdTester
 
 
                         listBoxCmdMacro.SelectedIndex = iRunStartNo;
-                        iInitStatus = 2;
+                        iOpStatus = 2;
                         break;
                     }
                 case 2:
@@ -682,12 +682,12 @@ namespace UserCmdTester
                         // １文字目「!」であるかどうか確認
                         if (RunMacroData.sSendText == "")
                         {
-                            iInitStatus = 4;
+                            iOpStatus = 4;
                             break;
                         }
                         else if (RunMacroData.sSendText.Substring(0, 1) == "!")
                         {
-                            iInitStatus = 5;
+                            iOpStatus = 5;
                             // "!n" is a pause of n × 100 ms with nothing sent; TextChecker limits
                             // n to 0..200, so the longest is 20000. "!0" moves on at the next
                             // tick.
@@ -716,7 +716,7 @@ namespace UserCmdTester
                         // gives 500.
                         iResTimeOutCount = RunMacroData.iTime * cDummyCmdSendCount;
                         textBoxRecvCmd.Text = "";
-                        iInitStatus = 3;
+                        iOpStatus = 3;
                         break;
                     }
                 case 3:
@@ -725,7 +725,7 @@ namespace UserCmdTester
                         // the countdown reaches zero, even after a match.
                         if (iResTimeOutCount == 0)
                         {
-                            iInitStatus = 4;
+                            iOpStatus = 4;
                             break;
                         }
                         // Response Receive
@@ -790,11 +790,11 @@ namespace UserCmdTester
                         if (iRunStartNo < iRunEndNo)
                         {
                             iRunStartNo++;
-                            iInitStatus = 1;
+                            iOpStatus = 1;
                         }
                         else
                         {
-                            iInitStatus = 9;
+                            iOpStatus = 9;
                         }
                         break;
                     }
@@ -802,7 +802,7 @@ namespace UserCmdTester
                     {
                         if (iResTimeOutCount == 0)
                         {
-                            iInitStatus = 4;
+                            iOpStatus = 4;
                         }
                         break;
                     }
@@ -818,7 +818,7 @@ namespace UserCmdTester
                             labelMsg.Text = "完了 > " + macroData[iRunStartNo].sMacroText;
                         }
 
-                        iInitStatus = 0;
+                        iOpStatus = 0;
                         iRunStartNo = -1;
                         iRunEndNo = -1;
 
@@ -853,7 +853,7 @@ namespace UserCmdTester
                             listBoxCmdMacro.ClearSelected();
                             labelMsg.Text = "書込 > ＳＷＲパラメータ＋通信タイプ";
                         }
-                        iInitStatus = 12;
+                        iOpStatus = 12;
                         break;
                     }
                 case 12:    // User Command Send
@@ -875,7 +875,7 @@ namespace UserCmdTester
 
                         iResTimeOutCount = 1000;
                         textBoxRecvCmd.Text = "";
-                        iInitStatus = 13;
+                        iOpStatus = 13;
                         break;
                     }
                 case 13:
@@ -883,7 +883,7 @@ namespace UserCmdTester
                         // 13:Response Check
                         if (iResTimeOutCount == 0)
                         {
-                            iInitStatus = 18;
+                            iOpStatus = 18;
                             break;
                         }
                         // Response Decision
@@ -897,17 +897,17 @@ namespace UserCmdTester
                             // entries are never empty, so the first character exists.
                             if (sRecvCmdRes[iRecvDeq].Substring(0, 1) != "@")
                             {
-                                iInitStatus = 17;
+                                iOpStatus = 17;
                             }
                             else if (sRecvCmdRes[iRecvDeq].Substring(1) != sSendCmd.Substring(1))
                             {
-                                iInitStatus = 17;
+                                iOpStatus = 17;
                             }
                             else
                             {
                                 // State 14 waits out the rest of the 1000 ms set at send, so each
                                 // write takes about one second, however fast the reply comes.
-                                iInitStatus = 14;
+                                iOpStatus = 14;
                             }
                             iRecvDeq++;
                             if (iRecvDeq >= iRecvBufMax)
@@ -922,7 +922,7 @@ namespace UserCmdTester
                         // Wait Time
                         if (iResTimeOutCount == 0)
                         {
-                            iInitStatus = 15;
+                            iOpStatus = 15;
                         }
                         break;
                     }
@@ -931,11 +931,11 @@ namespace UserCmdTester
                         if (iRunStartNo < iRunEndNo)
                         {
                             iRunStartNo++;
-                            iInitStatus = 11;
+                            iOpStatus = 11;
                         }
                         else
                         {
-                            iInitStatus = 19;
+                            iOpStatus = 19;
                             labelMsg.Text = "書込完了";
                         }
                         break;
@@ -949,7 +949,7 @@ namespace UserCmdTester
                         // this failure text instead of showing "書込中止".
                         iRunStartNo = -1;
                         iRunEndNo = -1;
-                        iInitStatus = 19;
+                        iOpStatus = 19;
                         break;
                     }
                 case 18:
@@ -957,12 +957,12 @@ namespace UserCmdTester
                         labelMsg.Text = "ＴＯ > " + sSendCmd.Substring(3);
                         iRunStartNo = -1;
                         iRunEndNo = -1;
-                        iInitStatus = 19;
+                        iOpStatus = 19;
                         break;
                     }
                 case 19:
                     {
-                        iInitStatus = 0;
+                        iOpStatus = 0;
                         // Only a write stopped by a second press reaches here with start and end
                         // different. A finished write ends with both equal.
                         if (iRunStartNo != iRunEndNo)
@@ -990,7 +990,7 @@ namespace UserCmdTester
 
                         iResTimeOutCount = 1000;
                         textBoxRecvCmd.Text = "";
-                        iInitStatus = 22;
+                        iOpStatus = 22;
                         break;
                     }
                 case 22:
@@ -998,7 +998,7 @@ namespace UserCmdTester
                         // 応答判定
                         if (iResTimeOutCount == 0)
                         {
-                            iInitStatus = 28;
+                            iOpStatus = 28;
                             break;
                         }
 
@@ -1010,7 +1010,7 @@ namespace UserCmdTester
                             // 応答先頭文字列
                             if (sRecvCmdRes[iRecvDeq].StartsWith("@VER", StringComparison.Ordinal) == false)
                             {
-                                iInitStatus = 27;
+                                iOpStatus = 27;
                             }
                             else
                             {
@@ -1023,16 +1023,16 @@ namespace UserCmdTester
 
                                     if (fVer3Chk >= 310)
                                     {
-                                        iInitStatus = 23;
+                                        iOpStatus = 23;
                                     }
                                     else
                                     {
-                                        iInitStatus = 27;
+                                        iOpStatus = 27;
                                     }
                                 }
                                 catch
                                 {
-                                    iInitStatus = 27;
+                                    iOpStatus = 27;
                                 }
                             }
                             iRecvDeq++;
@@ -1049,26 +1049,26 @@ namespace UserCmdTester
                         bConnectV3afterOK = true;
                         labelMsg.Text = "Unit接続完了";
 
-                        iInitStatus = 29;
+                        iOpStatus = 29;
                         break;
                     }
                 case 27:
                     {
                         labelMsg.Text = "Unitは非対象Verかﾕｰｻﾞｰｺﾏﾝﾄﾞ設定の状態にありません";
 
-                        iInitStatus = 29;
+                        iOpStatus = 29;
                         break;
                     }
                 case 28:
                     {
                         labelMsg.Text = "Unit応答なし";
 
-                        iInitStatus = 29;
+                        iOpStatus = 29;
                         break;
                     }
                 case 29:
                     {
-                        iInitStatus = 0;
+                        iOpStatus = 0;
                         break;
                     }
                 default:
@@ -1092,7 +1092,7 @@ namespace UserCmdTester
             else
             {
                 // stateが0を待機と判定する→待機中に受信したものは処理しない
-                if (iInitStatus != 0)
+                if (iOpStatus != 0)
                 {
                     // Serial lines are kept only while a run, write or version check is active; in
                     // state 0 they are dropped. LAN lines enter the ring in every state.
@@ -1221,7 +1221,7 @@ namespace UserCmdTester
             // Start and end on the same row run exactly one row.
             iRunStartNo = listBoxCmdMacro.SelectedIndex;
             iRunEndNo = listBoxCmdMacro.SelectedIndex;
-            iInitStatus = 1;
+            iOpStatus = 1;
         }
 
         /// <summary>
@@ -1264,7 +1264,7 @@ namespace UserCmdTester
             // A continuous run covers rows 0 to 9. button2 stays enabled so it can act as stop.
             iRunStartNo = 0;
             iRunEndNo = 9;
-            iInitStatus = 1;
+            iOpStatus = 1;
         }
 
         /// <summary>
@@ -1299,7 +1299,7 @@ namespace UserCmdTester
             // End row 10 gives eleven writes. Rows 0 to 9 go as "#M" plus the row index plus the
             // row text, then index 10 sends the "#MP" parameter line.
             iRunEndNo = 10;
-            iInitStatus = 11;
+            iOpStatus = 11;
 
             button1.Enabled = false;
             button2.Enabled = false;

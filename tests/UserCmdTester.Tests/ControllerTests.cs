@@ -36,14 +36,14 @@ namespace UserCmdTester.Tests
             d.Get<TextBox>("textBoxIP").Text = "127.0.0.1";
             d.Get<TextBox>("textBoxPORT").Text = port.ToString();
             d.Click("buttonLanConnect_Click");
-            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+            d.TickUntil(() => d.Get<int>("iOpStatus") == 0);
         }
 
         private void Run(string handler, int maxTicks = 500)
         {
             // A message box, shown when a run is refused, is closed rather than left waiting.
             d.ClickAnswering(handler);
-            d.TickUntil(() => d.Get<int>("iInitStatus") == 0, maxTicks);
+            d.TickUntil(() => d.Get<int>("iOpStatus") == 0, maxTicks);
         }
 
         public void Dispose()
@@ -133,12 +133,12 @@ namespace UserCmdTester.Tests
             Connect();
             d.Get<ListBox>("listBoxCmdMacro").SelectedIndex = 0;
             d.ClickAnswering(handler);
-            d.TickUntil(() => d.Get<int>("iInitStatus") == 3 || d.Get<int>("iInitStatus") == 13);
+            d.TickUntil(() => d.Get<int>("iOpStatus") == 3 || d.Get<int>("iOpStatus") == 13);
             d.Click("buttonLanConnect_Click");
             Assert.All(new[] { "button1", "button2", "button3", "button4" }, b => Assert.True(d.Get<Button>(b).Enabled, b));
 
             d.Click("buttonLanConnect_Click");
-            d.TickUntil(() => d.Get<int>("iInitStatus") == 0);
+            d.TickUntil(() => d.Get<int>("iOpStatus") == 0);
             Run("button2_Click");
             Assert.Equal("完了 > MD<02>", d.Text("labelMsg"));
         }

@@ -121,7 +121,7 @@ namespace UserCmdTester.Tests
                 Call("timer_Tick", Form, EventArgs.Empty);
                 Thread.Sleep(10);
             }
-            Assert.True(done(), "state " + Get<int>("iInitStatus") + ", message " + Text("labelMsg"));
+            Assert.True(done(), "state " + Get<int>("iOpStatus") + ", message " + Text("labelMsg"));
         }
 
         public void Dispose()
