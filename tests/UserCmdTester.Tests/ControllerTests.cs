@@ -137,8 +137,7 @@ namespace UserCmdTester.Tests
             d.Click("buttonLanConnect_Click");
             Assert.All(new[] { "button1", "button2", "button3", "button4" }, b => Assert.True(d.Get<Button>(b).Enabled, b));
 
-            d.Click("buttonLanConnect_Click");
-            d.TickUntil(() => d.Get<int>("iOpStatus") == 0);
+            ConnectTo(standIn.Port);
             Run("button2_Click");
             Assert.Equal("完了 > MD<02>", d.Text("labelMsg"));
         }
