@@ -517,7 +517,7 @@ namespace UserCmdTester
                     }
                 }
                 // iBytePos indexes the last data byte, so the trailer lands one past it in the last
-                // slot. TextChecker rejects odd lengths for type 1 at load.
+                // slot. The check above lets only even lengths through.
                 iBytePos++;
 
                 // TrailerSet
